@@ -38,7 +38,7 @@ namespace SFolderCopy
                 var dir = Path.GetFileName(SrcDir);
                 // Target is the chosen folder plus the source folder's own name, e.g. source
                 // C:\a\data and chosen D:\b give D:\b\data.
-                DstDir = f.SelectedPath + @"\" + dir;
+                DstDir = Path.Combine(f.SelectedPath, dir);
                 if (SrcDir == DstDir)
                 {
                     Interaction.MsgBox("Quelle und Ziehl sind Gleich!" + "\r\n" + "Nicht Kopiert",  MsgBoxStyle.OkOnly);

@@ -1,0 +1,13 @@
+using System;
+
+namespace SFolderCopy
+{
+    static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            SFolderCopy.Main.main();
+        }
+    }
+}
