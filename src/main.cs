@@ -46,9 +46,16 @@ namespace SFolderCopy
                     // equals target.
                     ProjectData.EndApp();
                 }
-                // The true argument overwrites files that already exist in the target.
-                Microsoft.VisualBasic.FileIO.FileSystem.CopyDirectory(SrcDir, DstDir, true);
-                Interaction.Beep();
+                try
+                {
+                    // The true argument overwrites files that already exist in the target.
+                    Microsoft.VisualBasic.FileIO.FileSystem.CopyDirectory(SrcDir, DstDir, true);
+                    Interaction.Beep();
+                }
+                catch (Exception ex)
+                {
+                    Interaction.MsgBox(ex.Message, MsgBoxStyle.Critical);
+                }
             }
         }
     }

@@ -7,6 +7,8 @@ pass=0 fail=0
 at() { timeout 20 xdotool search --sync --onlyvisible --name "$1" sleep 1 mousemove --window %1 $2 $3 click 1 && sleep 1; }
 # Personal (the source) and OK, then Desktop (the target) and OK
 pick='at Kopierenden 75 73 && at Kopierenden 160 282 && at Ziel 75 57 && at Ziel 160 282'
+# presses OK in the message box
+ok='timeout 20 xdotool search --sync --onlyvisible --name ^SFolderCopy$ sleep 1 mousemove --window %1 20 20 && xdotool key Return'
 files() { find "$T" -name .mono -prune -o -print | sort; }
 # run NAME HOME DESKTOP STEPS CHECK: passes when STEPS answer the program, it exits 0 and CHECK holds
 run() {
@@ -20,7 +22,11 @@ echo new | tee $T/home/a >$T/home/sub/b; echo old >$T/desk/home/a
 run copy $T/home $T/desk "$pick" 'diff -r -x .mono $T/home $T/desk/home'
 
 T=$(mktemp -d); mkdir -p $T/desk/home; echo a >$T/desk/home/a; before=$(files)
-run same $T/desk/home $T/desk "$pick"' && timeout 20 xdotool search --sync --onlyvisible --name ^SFolderCopy$ sleep 1 mousemove --window %1 20 20 && xdotool key Return' '[ "$(files)" = "$before" ]'
+run same $T/desk/home $T/desk "$pick && $ok" '[ "$(files)" = "$before" ]'
+
+# the source itself as target: CopyDirectory refuses, the program says so and exits
+T=$(mktemp -d); mkdir -p $T/home $T/desk; echo a >$T/home/a; before=$(files)
+run into $T/home $T/desk "at Kopierenden 75 73 && at Kopierenden 160 282 && at Ziel 75 73 && at Ziel 160 282 && $ok" '[ "$(files)" = "$before" ]'
 
 T=$(mktemp -d); mkdir $T/home $T/desk; before=$(files)
 run cancel $T/home $T/desk 'at Kopierenden 252 282' '[ "$(files)" = "$before" ]'
