@@ -6,7 +6,8 @@ pass=0 fail=0
 # at NAME X Y: clicks X,Y in the window named NAME; the dialogs are named by their description
 at() { timeout 20 xdotool search --sync --onlyvisible --name "$1" sleep 1 mousemove --window %1 $2 $3 click 1 && sleep 1; }
 # Personal (the source) and OK, then Desktop (the target) and OK
-pick='at Kopierenden 75 73 && at Kopierenden 160 282 && at Ziel 75 57 && at Ziel 160 282'
+src='at Kopierenden 75 73 && at Kopierenden 160 282'
+pick="$src && at Ziel 75 57 && at Ziel 160 282"
 # presses OK in the message box
 ok='timeout 20 xdotool search --sync --onlyvisible --name ^SFolderCopy$ sleep 1 mousemove --window %1 20 20 && xdotool key Return'
 files() { find "$T" -name .mono -prune -o -print | sort; }
@@ -26,7 +27,7 @@ run same $T/desk/home $T/desk "$pick && $ok" '[ "$(files)" = "$before" ]'
 
 # the source itself as target: CopyDirectory refuses, the program says so and exits
 T=$(mktemp -d); mkdir -p $T/home $T/desk; echo a >$T/home/a; before=$(files)
-run into $T/home $T/desk "at Kopierenden 75 73 && at Kopierenden 160 282 && at Ziel 75 73 && at Ziel 160 282 && $ok" '[ "$(files)" = "$before" ]'
+run into $T/home $T/desk "$src && at Ziel 75 73 && at Ziel 160 282 && $ok" '[ "$(files)" = "$before" ]'
 
 T=$(mktemp -d); mkdir $T/home $T/desk; before=$(files)
 run cancel $T/home $T/desk 'at Kopierenden 252 282' '[ "$(files)" = "$before" ]'
